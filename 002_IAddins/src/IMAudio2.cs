@@ -1,0 +1,9 @@
+namespace IAddins
+{
+    /// <summary>
+    /// Audio add-in registered with IStudio.SetMAudio2Handler.
+    /// </summary>
+    public interface IMAudio2 : IAddin
+    {
+    }
+}
