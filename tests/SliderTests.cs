@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using SelvaVex;
 using Xunit;
@@ -21,6 +23,11 @@ namespace Tests
         public void LeftMove(int x, int y)
         {
             OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
+        }
+
+        public void LeaveControl()
+        {
+            OnMouseLeave(EventArgs.Empty);
         }
     }
 
@@ -87,6 +94,64 @@ namespace Tests
             dial.LeftMove(20, 1000);
             Assert.Equal(0, dial.Value);
             Assert.Equal(ScrollEventType.SmallDecrement, scrolls[scrolls.Count - 1].Type);
+        }
+    
+        [Fact]
+        public void HorizontalSliderDrawsAndDragsItsThumb()
+        {
+            var slider = new TestSlider { Size = new Size(200, 20), Value = 25 };
+            var scrolls = new List<ScrollEventArgs>();
+            slider.Scroll += (s, e) => scrolls.Add(e);
+
+            // (200 - 16) * 25 / 100 = 46; the groove runs through the thumb centre at 8.
+            Assert.Equal(46, slider.m_xLeftImg);
+            var bmp = new Bitmap(200, 20);
+            slider.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 20));
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(150, 8).ToArgb());
+            Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), bmp.GetPixel(50, 4).ToArgb());
+
+            // Grabbed 4 px into the thumb and moved 92 px: 100 * 138 / 184 = 75.
+            slider.LeftDown(50, 10);
+            slider.LeftMove(142, 10);
+            Assert.Equal(75, slider.Value);
+            Assert.Single(scrolls);
+            Assert.Equal(ScrollEventType.SmallIncrement, scrolls[0].Type);
+            Assert.Equal(25, scrolls[0].OldValue);
+            Assert.Equal(75, scrolls[0].NewValue);
+            slider.LeftMove(1000, 10);
+            Assert.Equal(100, slider.Value);
+
+            slider.LeftDown(10, 10);
+            slider.LeftMove(50, 10);
+            Assert.Equal(100, slider.Value);
+
+            slider.LeftDown(190, 10);
+            slider.LeaveControl();
+            slider.LeftMove(50, 10);
+            Assert.Equal(100, slider.Value);
+        }
+
+        [Fact]
+        public void VerticalSliderHasMaximumAtTheTopAndRisesWhenDraggedUp()
+        {
+            var slider = new TestSlider { Size = new Size(20, 196) };
+            Assert.Equal(180, slider.m_yTopImg);
+
+            // Grabbed 5 px into the thumb; the thumb moves to 45 of a 180 px track.
+            slider.LeftDown(10, 185);
+            slider.LeftMove(10, 50);
+            Assert.Equal(75, slider.Value);
+        }
+
+        [Fact]
+        public void AutoScaleTakesTheSmallerRatio()
+        {
+            var dial = new Slider { Style = 1, AutoScale = true };
+
+            // A 48 px image in 96 x 58 gives ratios 2 and 58 / 48.
+            dial.Size = new Size(96, 58);
+            Assert.Equal(58, dial.m_widthImgScaled);
+            Assert.Equal(58, dial.m_heightImgScaled);
         }
     }
 }

@@ -241,6 +241,16 @@ namespace SelvaVex
             base.OnMouseUp(e);
         }
 
+        protected override void OnResize(EventArgs e)
+        {
+            // Every position is computed from the stored client size, so a new size moves the
+            // thumb too.
+            m_widthCtrl = ClientSize.Width;
+            m_heightCtrl = ClientSize.Height;
+            SetTopLeftImg();
+            base.OnResize(e);
+        }
+
         private int Range()
         {
             // When Maximum equals Minimum, 1 is returned so the position formulas never divide by
