@@ -24,6 +24,8 @@ namespace Example
             var frame = new UiFrame1 { Text = "Controls", Bounds = new Rectangle(10, 10, 280, 220) };
             m_sliderHorizontal = new Slider { Bounds = new Rectangle(10, 30, 200, 20), Value = 25 };
             m_sliderVertical = new Slider { Bounds = new Rectangle(10, 60, 20, 150), Value = 75 };
+            // The dial is larger than its 48 px face: under Mono an image that covers a whole
+            // control is not drawn.
             m_dial = new Slider { Style = 1, Bounds = new Rectangle(60, 66, 60, 60), Value = 50 };
             m_labelValues = new Label { Bounds = new Rectangle(60, 140, 200, 20) };
             m_sliderHorizontal.ValueChanged += ShowValues;
