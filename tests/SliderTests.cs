@@ -95,6 +95,18 @@ namespace Tests
             Assert.Equal(0, dial.Value);
             Assert.Equal(ScrollEventType.SmallDecrement, scrolls[scrolls.Count - 1].Type);
         }
+
+        [Fact]
+        public void DialDrawsItsFaceAndDotForARangeBelowZero()
+        {
+            var dial = new Slider { Style = 1, Size = new Size(60, 60), Minimum = -100, Maximum = 0 };
+
+            // Value 0 is the top of the range: the dot sits right of and below the centre.
+            var bmp = new Bitmap(60, 60);
+            dial.DrawToBitmap(bmp, new Rectangle(0, 0, 60, 60));
+            Assert.Equal(Color.FromArgb(192, 192, 192).ToArgb(), bmp.GetPixel(10, 10).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(34, 41).ToArgb());
+        }
     
         [Fact]
         public void HorizontalSliderDrawsAndDragsItsThumb()
@@ -152,6 +164,14 @@ namespace Tests
             dial.Size = new Size(96, 58);
             Assert.Equal(58, dial.m_widthImgScaled);
             Assert.Equal(58, dial.m_heightImgScaled);
+
+            // A 16 px thumb in 200 x 40 grows to 40 px; at Value 50 it covers 80..120 of the
+            // 160 px free span, and a grab at 85 drags it to the end.
+            var slider = new TestSlider { Size = new Size(200, 40), Value = 50 };
+            slider.AutoScale = true;
+            slider.LeftDown(85, 20);
+            slider.LeftMove(165, 20);
+            Assert.Equal(100, slider.Value);
         }
     }
 }

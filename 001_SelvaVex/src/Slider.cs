@@ -159,6 +159,10 @@ namespace SelvaVex
             {
                 components.Dispose();
             }
+            if ((m_penBorder != null))
+            {
+                m_penBorder.Dispose();
+            }
         }
 
         private void InitializeComponent()
@@ -382,21 +386,6 @@ namespace SelvaVex
 
         private void SetTopLeftImg()
         {
-            if ((m_iStyleProp == CTLSTYLE_Slider))
-            {
-                int widthCtrl = m_widthCtrl;
-                var heightCtrl = m_heightCtrl;
-                // The slider is vertical whenever the control is narrower than it is tall. This
-                // flag decides how SliderPaint draws and how the mouse handlers read the drag.
-                var fVerticalOrientation = widthCtrl < heightCtrl;
-                m_fVerticalOrientation = fVerticalOrientation;
-                var value = m_iValue;
-                // Top of the track is Maximum, and the thumb moves across the free space (control
-                // size minus thumb size). With height 200, thumb 20, range 0..100 and value 25:
-                // (200 - 20) * 75 / 100 = 135.
-                m_yTopImg = (heightCtrl - m_heightImgScaled) * (m_iMax - value) / Range();
-                m_xLeftImg = (value - m_iMin) * (widthCtrl - m_widthImgScaled) / Range();
-            }
             m_scaleImg = 1f;
             // AutoScale fits the image by the smaller of the two ratios, so the aspect ratio is
             // kept. A 100x60 control with a 50x50 image gives scales 2 and 1.2. The result is 1.2,
@@ -413,6 +402,21 @@ namespace SelvaVex
             }
             m_widthImgScaled = (int)(m_widthImg * m_scaleImg);
             m_heightImgScaled = (int)(m_heightImg * m_scaleImg);
+            if ((m_iStyleProp == CTLSTYLE_Slider))
+            {
+                int widthCtrl = m_widthCtrl;
+                var heightCtrl = m_heightCtrl;
+                // The slider is vertical whenever the control is narrower than it is tall. This
+                // flag decides how SliderPaint draws and how the mouse handlers read the drag.
+                var fVerticalOrientation = widthCtrl < heightCtrl;
+                m_fVerticalOrientation = fVerticalOrientation;
+                var value = m_iValue;
+                // Top of the track is Maximum, and the thumb moves across the free space (control
+                // size minus thumb size). With height 200, thumb 20, range 0..100 and value 25:
+                // (200 - 20) * 75 / 100 = 135.
+                m_yTopImg = (heightCtrl - m_heightImgScaled) * (m_iMax - value) / Range();
+                m_xLeftImg = (value - m_iMin) * (widthCtrl - m_widthImgScaled) / Range();
+            }
             Invalidate();
         }
 
@@ -583,9 +587,9 @@ namespace SelvaVex
             int yDot;
             int x;
             var max = m_iMax;
-            var drawnValue = (2 * max);
-            m_iValuePrevPaint = drawnValue;
             var min = m_iMin;
+            var drawnValue = (2 * max - min);
+            m_iValuePrevPaint = drawnValue;
             // The dial is drawn only when Maximum is greater than Minimum. Otherwise nothing is
             // painted.
             if ((max > min))
@@ -705,6 +709,10 @@ namespace SelvaVex
             set
             {
                 m_colorBorder = value;
+                if ((m_penBorder != null))
+                {
+                    m_penBorder.Dispose();
+                }
                 // The pen built here is what SliderPaint draws the border with.
                 m_penBorder = new Pen(value);
             }

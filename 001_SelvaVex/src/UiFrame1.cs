@@ -58,11 +58,15 @@ namespace SelvaVex
                         background = ctrl.BackColor;
                     } while ((background.A == 0));
                 }
-                e.Graphics.FillRectangle(new SolidBrush(background), rText);
+                var brushBackground = new SolidBrush(background);
+                e.Graphics.FillRectangle(brushBackground, rText);
+                brushBackground.Dispose();
                 {
                     var withBlock = (RectangleF)rText;
                     var color = ForeColor;
-                    e.Graphics.DrawString(text, Font, new SolidBrush(color), withBlock);
+                    var brushText = new SolidBrush(color);
+                    e.Graphics.DrawString(text, Font, brushText, withBlock);
+                    brushText.Dispose();
                 }
             }
         }
