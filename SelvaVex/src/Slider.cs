@@ -15,13 +15,13 @@ namespace SelvaVex
         private const int m_def_BorderColor = 0;
         private const int m_def_Image = 0;
         private const string m_def_ToolTipText = "";
-        private const int intm_def_Min = 0;
-        private const int intm_def_Max = 100;
-        private const int intm_def_BorderStyle = 0;
-        private const int intm_def_Value = 0;
-        private const int intm_def_BorderWidth = 0;
-        private const int intm_def_Sensitivity = 50;
-        private const int intm_def_Style = 0;
+        private const int m_def_Min = 0;
+        private const int m_def_Max = 100;
+        private const int m_def_BorderStyle = 0;
+        private const int m_def_Value = 0;
+        private const int m_def_BorderWidth = 0;
+        private const int m_def_Sensitivity = 50;
+        private const int m_def_Style = 0;
         private const int Err_InvalidPropertyValue = 380;
         private const int SRCAND = 8913094;
         private const int SRCPAINT = 15597702;
@@ -113,17 +113,17 @@ namespace SelvaVex
                 }
                 m_img = null;
                 m_imgDot1 = null;
-                m_iSensitivity = 50;
-                m_iStyleProp = Slider.intm_def_Style;
-                m_iMin = 0;
-                m_iMax = 100;
-                m_iValue = 0;
-                m_imgDot1 = this.ImageResource(StrNameOfImage(Slider.IMG_Dot1));
+                m_iSensitivity = m_def_Sensitivity;
+                m_iStyleProp = m_def_Style;
+                m_iMin = m_def_Min;
+                m_iMax = m_def_Max;
+                m_iValue = m_def_Value;
+                m_imgDot1 = ImageResource(StrNameOfImage(IMG_Dot1));
                 // InitializeComponent leaves the control disabled, so it is enabled only after the
                 // images and defaults are set.
                 Enabled = true;
                 BorderColor = Color.DarkGray;
-                Image = 0;
+                Image = m_def_Image;
                 m_iImageProp = -1;
             }
             catch
@@ -867,13 +867,13 @@ namespace SelvaVex
             {
                 // Only 0 (slider) and 1 (dial) are kept. Any other value is clamped to the nearer
                 // one.
-                if ((value > 1))
+                if ((value > CTLSTYLE_Dial))
                 {
-                    value = 1;
+                    value = CTLSTYLE_Dial;
                 }
-                else if ((value < 0))
+                else if ((value < CTLSTYLE_Slider))
                 {
-                    value = 0;
+                    value = CTLSTYLE_Slider;
                 }
                 m_iStyleProp = value;
                 StyleOrImageChanged();
