@@ -97,7 +97,6 @@ namespace SelvaVex
 
         public Slider()
         {
-            Assembly thisExe = null;
             try
             {
                 InitializeComponent();
@@ -105,8 +104,7 @@ namespace SelvaVex
                 // catch disposes the control and rethrows.
                 try
                 {
-                    thisExe = Assembly.GetExecutingAssembly();
-                    m_rsmgr = new ResourceManager("SelvaVex.rsrc.rsrc", thisExe);
+                    m_rsmgr = new ResourceManager("SelvaVex.rsrc.rsrc", Assembly.GetExecutingAssembly());
                 }
                 catch (Exception)
                 {
@@ -168,8 +166,7 @@ namespace SelvaVex
         private void InitializeComponent()
         {
             SuspendLayout();
-            var autoScaleDimensions = new SizeF(6f, 13f);
-            AutoScaleDimensions = autoScaleDimensions;
+            AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             DoubleBuffered = true;
             Enabled = false;
@@ -294,13 +291,10 @@ namespace SelvaVex
                 }
                 m_iImg = m_iImageProp;
             }
-            Image img;
-            var name = this.StrNameOfImage(m_iImg);
-            img = this.ImageResource(name);
-            m_img = img;
-            m_widthImg = img.Width;
+            m_img = ImageResource(StrNameOfImage(m_iImg));
+            m_widthImg = m_img.Width;
             m_heightImg = m_img.Height;
-            this.SetTopLeftImg();
+            SetTopLeftImg();
         }
 
         private string StrNameOfImage(int iImg)
@@ -392,9 +386,9 @@ namespace SelvaVex
             // for a 60x60 image. Without AutoScale the scale is 1.
             if (m_fAutoScale)
             {
-                var scaleX = ((float)m_widthCtrl / (float)m_widthImg);
+                var scaleX = ((float)m_widthCtrl / m_widthImg);
                 m_scaleImg = scaleX;
-                var scaleY = ((float)m_heightCtrl / (float)m_heightImg);
+                var scaleY = ((float)m_heightCtrl / m_heightImg);
                 if ((scaleY < scaleX))
                 {
                     m_scaleImg = scaleY;
@@ -404,18 +398,14 @@ namespace SelvaVex
             m_heightImgScaled = (int)(m_heightImg * m_scaleImg);
             if ((m_iStyleProp == CTLSTYLE_Slider))
             {
-                int widthCtrl = m_widthCtrl;
-                var heightCtrl = m_heightCtrl;
                 // The slider is vertical whenever the control is narrower than it is tall. This
                 // flag decides how SliderPaint draws and how the mouse handlers read the drag.
-                var fVerticalOrientation = widthCtrl < heightCtrl;
-                m_fVerticalOrientation = fVerticalOrientation;
-                var value = m_iValue;
+                m_fVerticalOrientation = m_widthCtrl < m_heightCtrl;
                 // Top of the track is Maximum, and the thumb moves across the free space (control
                 // size minus thumb size). With height 200, thumb 20, range 0..100 and value 25:
                 // (200 - 20) * 75 / 100 = 135.
-                m_yTopImg = (heightCtrl - m_heightImgScaled) * (m_iMax - value) / Range();
-                m_xLeftImg = (value - m_iMin) * (widthCtrl - m_widthImgScaled) / Range();
+                m_yTopImg = (m_heightCtrl - m_heightImgScaled) * (m_iMax - m_iValue) / Range();
+                m_xLeftImg = (m_iValue - m_iMin) * (m_widthCtrl - m_widthImgScaled) / Range();
             }
             Invalidate();
         }
@@ -435,38 +425,33 @@ namespace SelvaVex
             }
             SolidBrush brushBackColor = new SolidBrush(BackColor);
             int center;
-            Image img;
             if (m_fVerticalOrientation)
             {
-                var heightCtrl = m_heightCtrl;
                 // The groove is a black and white line pair through the thumb centre. A 20 px
                 // thumb puts them at 10 and 11. The background is filled on either side of the
                 // groove.
                 center = (m_widthImgScaled / 2);
-                gr.FillRectangle(brushBackColor, 0, 0, (center - 1), heightCtrl);
-                gr.FillRectangle(brushBackColor, (center + 2), 0, (m_widthCtrl - center), heightCtrl);
+                gr.FillRectangle(brushBackColor, 0, 0, (center - 1), m_heightCtrl);
+                gr.FillRectangle(brushBackColor, (center + 2), 0, (m_widthCtrl - center), m_heightCtrl);
                 gr.DrawLine(Pens.Black, center, 0, center, m_heightCtrl);
                 var rightOfCenter = (center + 1);
                 gr.DrawLine(Pens.White, rightOfCenter, 0, rightOfCenter, m_heightCtrl);
-                img = m_img;
-                if ((img != null))
+                if ((m_img != null))
                 {
-                    gr.DrawImage(img, 0, m_yTopImg, m_widthImgScaled, m_heightImgScaled);
+                    gr.DrawImage(m_img, 0, m_yTopImg, m_widthImgScaled, m_heightImgScaled);
                 }
             }
             else
             {
-                var widthCtrl = m_widthCtrl;
                 center = (m_heightImgScaled / 2);
-                gr.FillRectangle(brushBackColor, 0, 0, widthCtrl, (center - 1));
-                gr.FillRectangle(brushBackColor, 0, (center + 2), widthCtrl, m_heightCtrl);
+                gr.FillRectangle(brushBackColor, 0, 0, m_widthCtrl, (center - 1));
+                gr.FillRectangle(brushBackColor, 0, (center + 2), m_widthCtrl, m_heightCtrl);
                 gr.DrawLine(Pens.Black, 0, center, m_widthCtrl, center);
                 var belowCenter = (center + 1);
                 gr.DrawLine(Pens.White, 0, belowCenter, m_widthCtrl, belowCenter);
-                img = m_img;
-                if ((img != null))
+                if ((m_img != null))
                 {
-                    gr.DrawImage(img, m_xLeftImg, 0, m_widthImgScaled, m_heightImgScaled);
+                    gr.DrawImage(m_img, m_xLeftImg, 0, m_widthImgScaled, m_heightImgScaled);
                 }
             }
             brushBackColor.Dispose();
@@ -517,13 +502,13 @@ namespace SelvaVex
         private void SliderMouseMove(MouseEventArgs e)
         {
             int newValue;
-            int i;
-            int range;
-            int heightCtrlPlus;
-            var value = m_iValue;
-            if ((e.Button == MouseButtons.Left) && (this.m_fTracking != 0))
+            int widthTrack;
+            int value;
+            int heightTrack;
+            var oldValue = m_iValue;
+            if ((e.Button == MouseButtons.Left) && (m_fTracking != 0))
             {
-                if (this.m_fVerticalOrientation)
+                if (m_fVerticalOrientation)
                 {
                     // The grab offset from mouse-down keeps the same point of the thumb under the
                     // cursor. The result is clamped to the track before it is turned into a value.
@@ -532,14 +517,14 @@ namespace SelvaVex
                     {
                         yCtrl = 0;
                     }
-                    heightCtrlPlus = (m_heightCtrl - m_heightImgScaled);
-                    if ((yCtrl > heightCtrlPlus))
+                    heightTrack = (m_heightCtrl - m_heightImgScaled);
+                    if ((yCtrl > heightTrack))
                     {
-                        yCtrl = heightCtrlPlus;
+                        yCtrl = heightTrack;
                     }
                     // This is the inverse of SetTopLeftImg. With a 180 px track, yCtrl 45 and
                     // range 0..100, the value is 100 - 100 * 45 / 180 = 75.
-                    newValue = m_iMax - Range() * yCtrl / heightCtrlPlus;
+                    newValue = m_iMax - Range() * yCtrl / heightTrack;
                     m_yTopImg = yCtrl;
                 }
                 else
@@ -549,27 +534,27 @@ namespace SelvaVex
                     {
                         xCtrl = 0;
                     }
-                    i = m_widthCtrl - m_widthImgScaled;
-                    if ((xCtrl > i))
+                    widthTrack = m_widthCtrl - m_widthImgScaled;
+                    if ((xCtrl > widthTrack))
                     {
-                        xCtrl = i;
+                        xCtrl = widthTrack;
                     }
-                    newValue = Range() * xCtrl / i + m_iMin;
+                    newValue = Range() * xCtrl / widthTrack + m_iMin;
                     m_xLeftImg = xCtrl;
                 }
                 // The thumb position was already set from the mouse, so the value is applied with
                 // fByMouseMove true. That only repaints and does not recompute the position from
                 // the rounded value.
-                this.SetValueInternal(newValue, true);
+                SetValueInternal(newValue, true);
                 ScrollEventType type;
                 ScrollEventArgs eScroll;
-                range = m_iValue;
+                value = m_iValue;
                 // Scroll is raised only when the clamped value really changed. It carries the old
                 // and new values, and the event type follows the direction.
-                if ((range != value))
+                if ((value != oldValue))
                 {
-                    type = (range > value ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
-                    eScroll = new ScrollEventArgs(type, value, range);
+                    type = (value > oldValue ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
+                    eScroll = new ScrollEventArgs(type, oldValue, value);
                     base.OnScroll(eScroll);
                 }
             }
@@ -577,15 +562,12 @@ namespace SelvaVex
 
         private void DialPaint(PaintEventArgs e)
         {
-            int offset1;
+            int yOffset;
             double theta;
             int wid;
-            Image img;
-            double valRoot;
-            int innerLen;
-            Image imgDot;
+            int xDot;
             int yDot;
-            int x;
+            int xGap;
             var max = m_iMax;
             var min = m_iMin;
             var drawnValue = (2 * max - min);
@@ -595,29 +577,28 @@ namespace SelvaVex
             if ((max > min))
             {
                 var value = m_iValue;
-                if ((((float)(drawnValue - value)) / ((float)(max - min)) >= 0.03))
+                if ((((float)(drawnValue - value)) / (max - min) >= 0.03))
                 {
                     m_iValuePrevPaint = value;
                     var gr = e.Graphics;
-                    offset1 = 0;
-                    var offsetDst = 0;
+                    yOffset = 0;
+                    var xOffset = 0;
                     if (m_fAutoScale)
                     {
                         // The image is offset by the smaller of the two centring gaps on both
                         // axes. A 100x60 control with a 60x60 image gives gaps 20 and 0, so it is
                         // drawn at (0,0).
-                        x = ((m_widthCtrl - m_widthImgScaled) / 2);
-                        offset1 = ((m_heightCtrl - m_heightImgScaled) / 2);
-                        if ((x < offset1))
+                        xGap = ((m_widthCtrl - m_widthImgScaled) / 2);
+                        yOffset = ((m_heightCtrl - m_heightImgScaled) / 2);
+                        if ((xGap < yOffset))
                         {
-                            offset1 = x;
+                            yOffset = xGap;
                         }
-                        offsetDst = offset1;
+                        xOffset = yOffset;
                     }
-                    img = m_img;
-                    if ((img != null))
+                    if ((m_img != null))
                     {
-                        gr.DrawImage(img, offsetDst, offset1, m_widthImgScaled, m_heightImgScaled);
+                        gr.DrawImage(m_img, xOffset, yOffset, m_widthImgScaled, m_heightImgScaled);
                     }
                     // The middle of the range maps to angle 0, which puts the dot straight above
                     // the centre. Lower values turn it left and higher values turn it right. The
@@ -634,13 +615,11 @@ namespace SelvaVex
                         // the dial sweeps about 300° in all.
                         theta = (theta * 3.14159) / (Range() * 0.6);
                     }
-                    innerLen = faceRadiusPixel;
-                    valRoot = ((wid / 2) - Math.Sin(theta) * innerLen - 1);
-                    yDot = (int)((m_heightImgScaled / 2) - Math.Cos(theta) * innerLen - 1);
-                    imgDot = m_imgDot1;
-                    if ((imgDot != null))
+                    xDot = (int)((wid / 2) - Math.Sin(theta) * faceRadiusPixel - 1);
+                    yDot = (int)((m_heightImgScaled / 2) - Math.Cos(theta) * faceRadiusPixel - 1);
+                    if ((m_imgDot1 != null))
                     {
-                        gr.DrawImage(imgDot, (int)valRoot, yDot);
+                        gr.DrawImage(m_imgDot1, xDot, yDot);
                     }
                 }
             }
@@ -669,10 +648,9 @@ namespace SelvaVex
                 // Sensitivity sets the pixels per step: 0 gives 1 px and 100 gives 6 px. At 50 the
                 // step is 3.5 px. Moving up 7 px gives (7 + 1.75) / 3.5 = 2.5, and the value 50
                 // becomes (int)52.5 = 52. Moving down 7 px gives -1.5, so 50 becomes 48.
-                var cat = ((m_iSensitivity * 0.05) + 1);
-                var valuePrev = m_iValue;
-                var newValue = (int)((m_yMouseMovePrev - e.Y + (cat * 0.5)) / cat + valuePrev);
-                var oldValue = valuePrev;
+                var pixelsPerStep = ((m_iSensitivity * 0.05) + 1);
+                var oldValue = m_iValue;
+                var newValue = (int)((m_yMouseMovePrev - e.Y + (pixelsPerStep * 0.5)) / pixelsPerStep + oldValue);
                 SetValueInternal(newValue, true);
                 if ((m_iValue != oldValue))
                 {
@@ -737,17 +715,14 @@ namespace SelvaVex
         /// </summary>
         protected void SetValueInternal(int valNew, [MarshalAs(UnmanagedType.U1)] bool fByMouseMove)
         {
-            var max = 0;
             var oldValue = m_iValue;
-            var min = m_iMin;
-            if ((valNew < min))
+            if ((valNew < m_iMin))
             {
-                valNew = min;
+                valNew = m_iMin;
             }
-            max = m_iMax;
-            if ((valNew > max))
+            if ((valNew > m_iMax))
             {
-                valNew = max;
+                valNew = m_iMax;
             }
             m_iValue = valNew;
             // Setting the value from code recomputes the thumb position. Mouse drags have already
@@ -780,15 +755,13 @@ namespace SelvaVex
                 m_iMin = value;
                 if ((value < m_iMax))
                 {
-                    int max;
                     if ((m_iValue < value))
                     {
                         Value = value;
                     }
-                    max = m_iMax;
-                    if ((m_iValue > max))
+                    if ((m_iValue > m_iMax))
                     {
-                        Value = max;
+                        Value = m_iMax;
                     }
                 }
                 SetTopLeftImg();
@@ -806,17 +779,15 @@ namespace SelvaVex
                 // Maximum is stored even when it is not above Minimum. The value is pulled into
                 // range through Value only when Minimum < Maximum.
                 m_iMax = value;
-                var min = m_iMin;
-                if ((min < value))
+                if ((m_iMin < value))
                 {
-                    if ((m_iValue < min))
+                    if ((m_iValue < m_iMin))
                     {
-                        Value = min;
+                        Value = m_iMin;
                     }
-                    var max = m_iMax;
-                    if ((m_iValue > max))
+                    if ((m_iValue > m_iMax))
                     {
-                        Value = max;
+                        Value = m_iMax;
                     }
                 }
                 SetTopLeftImg();
