@@ -20,11 +20,8 @@ namespace SelvaVex
             // line down.
             var szText = TextRenderer.MeasureText(string.IsNullOrEmpty(text) ? "X" : text, Font);
             var r1 = base.ClientRectangle;
-            var extraScratch = (szText.Height / 2);
-
-            r1.Y = r1.Y + extraScratch;
-            var height = -1 - (szText.Height / 2);
-            r1.Height = r1.Height + height;
+            r1.Y = r1.Y + (szText.Height / 2);
+            r1.Height = r1.Height - 1 - (szText.Height / 2);
             r1.Width = (r1.Width - 1);
             ControlPaint.DrawBorder(e.Graphics, r1, m_borderColorTopLeft, ButtonBorderStyle.Solid);
             // The second border is shifted one pixel right and down and drawn over the first,
@@ -40,7 +37,6 @@ namespace SelvaVex
                 rText.Width = (szText.Width + 12);
                 rText.Height = szText.Height;
                 ctrl = this;
-                background = Color.Empty;
                 background = BackColor;
                 // A fully transparent BackColor is replaced by the first parent colour that is not
                 // fully transparent. A fixed opaque colour is used when no parent has one, so the
@@ -52,7 +48,7 @@ namespace SelvaVex
                         ctrl = ctrl.Parent;
                         if (ctrl == null)
                         {
-                            background = Color.FromArgb(unchecked((int)(0xFF000000)) | 0x00C0C0C0);
+                            background = Color.Silver;
                             break;
                         }
                         background = ctrl.BackColor;
@@ -61,13 +57,9 @@ namespace SelvaVex
                 var brushBackground = new SolidBrush(background);
                 e.Graphics.FillRectangle(brushBackground, rText);
                 brushBackground.Dispose();
-                {
-                    var withBlock = (RectangleF)rText;
-                    var color = ForeColor;
-                    var brushText = new SolidBrush(color);
-                    e.Graphics.DrawString(text, Font, brushText, withBlock);
-                    brushText.Dispose();
-                }
+                var brushText = new SolidBrush(ForeColor);
+                e.Graphics.DrawString(text, Font, brushText, rText);
+                brushText.Dispose();
             }
         }
 
